@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// LandUnit subtype that adds nothing to BaseUnit.
+/// </summary>
+public class Buggy : LandUnit {
+
+}
