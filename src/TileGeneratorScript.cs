@@ -49,7 +49,7 @@ public class TileGeneratorScript : MonoBehaviour {
             Camera.main.orthographicSize = moveSpaces;
         }
         //This means our map data hasn't been defined yet.
-        catch (System.DataMisalignedException sme)
+        catch (System.IndexOutOfRangeException sme)
         {
             //Not defined yet, camera orthographic size will be 5.
             Camera.main.orthographicSize = 5;
