@@ -166,9 +166,8 @@ public class GUIScript : MonoBehaviour {
 	
 	//A quick and hacky victory GUI
 	public void Victory(string tmpString){
-		// This is a toggle, not an assignment, so a second call before the reset would unfreeze
-		// the players.
-		gameOver = !gameOver;
+		// Set, not toggled, so both players reaching the candy in one frame still freezes them.
+		gameOver = true;
 		currentState = GameState.victory;
 		switch (tmpString) {
 		case ("p1"):
