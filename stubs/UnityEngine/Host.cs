@@ -60,8 +60,8 @@ namespace UnityEngine {
 			keys.Add(key);
 		}
 
+		/// <summary>One frame; a scene load asked for in it is carried out at its end, before the next.</summary>
 		public static void Frame() {
-			Load();
 			for (int i = 0; i < objects.Count; i++)
 				foreach (Component c in objects[i].components.ToArray()) {
 					MonoBehaviour script = c as MonoBehaviour;
