@@ -48,8 +48,8 @@ public class TileGeneratorScript : MonoBehaviour {
             moveSpaces = int.Parse(mapData[0]);
             Camera.main.orthographicSize = moveSpaces;
         }
-        //This means our map data hasn't been defined yet.
-        catch (System.IndexOutOfRangeException sme)
+        //This means our map data hasn't been defined yet, or its size is not a number.
+        catch (System.Exception sme) when (sme is System.IndexOutOfRangeException || sme is System.FormatException)
         {
             //Not defined yet, camera orthographic size will be 5.
             Camera.main.orthographicSize = 5;
@@ -124,12 +124,12 @@ public class TileGeneratorScript : MonoBehaviour {
         //Rolling out defective layouts, don't do this at home.
         catch (System.Exception exc)
         {
-            // Missing position tokens place the players left and right of centre instead; other
-            // exceptions are swallowed.
-            if (exc is System.NullReferenceException || exc is System.IndexOutOfRangeException)
+            // Missing or non-numeric position tokens place the players left and right of centre
+            // instead, keeping a Player1 already placed; other exceptions are swallowed.
+            if (exc is System.NullReferenceException || exc is System.IndexOutOfRangeException || exc is System.FormatException)
             {
                 Vector3 position = Camera.main.ViewportToWorldPoint(new Vector3(0.1f, 0.5f, 10));
-                tmpObject = Instantiate(racoonPrefab, position, Quaternion.identity) as GameObject;
+                tmpObject = GameObject.Find("Player1") ?? Instantiate(racoonPrefab, position, Quaternion.identity) as GameObject;
                 tmpObject.name = "Player1";
                 tmpObject.renderer.material = tileMaterials[8];
                 tmpObject.GetComponent<RaccoonScript>().v_player = RaccoonScript.player.p1;
@@ -160,10 +160,10 @@ public class TileGeneratorScript : MonoBehaviour {
         //Candy wasn't found or there was an issue with the candy.
         catch (System.Exception exc)
         {
-            if (exc is System.NullReferenceException || exc is System.IndexOutOfRangeException)
+            if (exc is System.NullReferenceException || exc is System.IndexOutOfRangeException || exc is System.FormatException)
             {
-                // With no candy tokens, the candy goes to the world origin, just in front at z
-                // -0.1.
+                // With missing or non-numeric candy tokens, the candy goes to the world origin, just
+                // in front at z -0.1.
                 tmpObject = Instantiate(candyPrefab, new Vector3(0, 0, -0.1f), Quaternion.identity) as GameObject;
                 tmpObject.name = "Candy";
             }

@@ -81,13 +81,13 @@ public class StartTests {
 	}
 
 	/// <summary>Without positions the players go left and right of centre and the candy to the origin;
-	/// an empty level also sets the camera size to 5 and has no tiles.</summary>
+	/// an empty level, or one whose size is not a number, also sets the camera size to 5 and has no tiles.</summary>
 	[Fact]
 	public void LevelsWithoutNumbersFallBack() {
-		foreach (string level in new[] { "2" + string.Concat(Enumerable.Repeat(" 0", 15)), "" }) {
+		foreach (string level in new[] { "2" + string.Concat(Enumerable.Repeat(" 0", 15)), "", "x" }) {
 			Game.Play(level);
-			Assert.Equal(level == "" ? 5 : 2, Camera.main.orthographicSize);
-			Assert.Equal(level == "" ? 0 : 15, UnityEngine.Object.FindObjectsOfType(typeof(TileScript)).Length);
+			Assert.Equal(level.Length < 2 ? 5 : 2, Camera.main.orthographicSize);
+			Assert.Equal(level.Length < 2 ? 0 : 15, UnityEngine.Object.FindObjectsOfType(typeof(TileScript)).Length);
 			Game.Near(Camera.main.ViewportToWorldPoint(new Vector3(.1f, .5f, 10)), Game.At("Player1"));
 			Game.Near(Camera.main.ViewportToWorldPoint(new Vector3(.9f, .5f, 10)), Game.At("Player2"));
 			Game.Near(new Vector3(0, 0, -.1f), Game.At("Candy"));
