@@ -86,8 +86,8 @@ public class StartTests {
 	public void LevelsWithoutNumbersFallBack() {
 		foreach (string level in new[] { "2" + string.Concat(Enumerable.Repeat(" 0", 15)), "", "x" }) {
 			Game.Play(level);
-			Assert.Equal(level.Length < 2 ? 5 : 2, Camera.main.orthographicSize);
-			Assert.Equal(level.Length < 2 ? 0 : 15, UnityEngine.Object.FindObjectsOfType(typeof(TileScript)).Length);
+			Assert.Equal(level.StartsWith("2") ? 2 : 5, Camera.main.orthographicSize);
+			Assert.Equal(level.StartsWith("2") ? 15 : 0, UnityEngine.Object.FindObjectsOfType(typeof(TileScript)).Length);
 			Game.Near(Camera.main.ViewportToWorldPoint(new Vector3(.1f, .5f, 10)), Game.At("Player1"));
 			Game.Near(Camera.main.ViewportToWorldPoint(new Vector3(.9f, .5f, 10)), Game.At("Player2"));
 			Game.Near(new Vector3(0, 0, -.1f), Game.At("Candy"));
